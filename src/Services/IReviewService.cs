@@ -1,0 +1,6 @@
+namespace CatGPTApp.Services;
+
+public interface IReviewService
+{
+    void LaunchReview();
+}
