@@ -1,0 +1,5 @@
+namespace CatGPTApp.Resources.Languages;
+
+public class AppLocalization
+{
+}
