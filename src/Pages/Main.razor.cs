@@ -34,15 +34,15 @@ public partial class Main
         _showTutorial = _chatService.ChatHistory.Count() <= 0;
     }
 
-    public void SendRequestKeyPress(KeyboardEventArgs e)
+    public async Task SendRequestKeyPress(KeyboardEventArgs e)
     {
         if (e.Key == "Enter" || e.Key == "NumpadEnter")
         {
-            SendRequest();
+            await SendRequest();
         }
     }
 
-    private void SendRequest()
+    private async Task SendRequest()
     {
         // IsNullOrWhiteSpace also covers null and empty, so blank input never reaches the chat
         // service.
@@ -56,6 +56,12 @@ public partial class Main
         _userResponse = "";
 
         StartResponseWriter();
+
+        // Hosted on a server, MudBlazor keeps the text of a focused field, and the change event that
+        // Enter raises restores it. Once the field has lost focus, that event is handled and the text
+        // can be cleared. The writer focuses the field again when the reply is typed.
+        await _inputTextBox.BlurAsync();
+        await _inputTextBox.Clear();
     }
 
     private void StartResponseWriter()
