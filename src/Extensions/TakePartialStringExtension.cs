@@ -9,7 +9,7 @@ public static class TakePartialStringExtension
     /// </summary>
     public static string TakeFirstWords(this string source, int numWords = 5)
     {
-        var re = new Regex("^\\W*\\w+(?:\\W+\\w+){" + $"{(numWords-1)}" + "}", RegexOptions.Compiled);
+        var re = new Regex("^\\W*\\w+(?:\\W+\\w+){" + (numWords-1) + "}", RegexOptions.Compiled);
         var m = re.Match(source);
 
         return m.Success ? m.Value : "";
